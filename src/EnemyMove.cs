@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A marine's movement; activation switches it on and off.
+/// </summary>
+public class EnemyMove : MonoBehaviour {
+}

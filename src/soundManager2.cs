@@ -1,0 +1,64 @@
+using UnityEngine;
+
+[System.Serializable]
+public class soundManager2 : MonoBehaviour {
+
+	public AudioClip startSound;
+	public AudioClip startSound1;
+	public AudioClip startSound2;
+	public AudioClip startSound3;
+	public static bool startsoundbool;
+	public static bool startsound1bool;
+	public static bool startsound2bool;
+	public static bool startsound3bool;
+
+	/// <summary>
+	/// Four-line chain for TypeWritter2: 2.2 s, then 3 s, 2.8 s, 2.8 s and 3.7 s, so aiming opens at
+	/// 14.5 s. Aiming is switched off first so the player cannot aim during the briefing.
+	/// </summary>
+	void Start () {
+		startsoundbool=false;
+		startsound1bool=false;
+		startsound2bool=false;
+		startsound3bool=false;
+		SniperScript.aimtrue=false;
+		Invoke("delay12",2.2f);
+	}
+
+	public void delay12()
+	{
+		startsoundbool=true;
+		audio.PlayOneShot(startSound,2f);
+		Invoke("delay",3f);
+	}
+	public void delay()
+	{
+		startsound1bool=true;
+		startsoundbool=false;
+		audio.PlayOneShot(startSound1,2f);
+		Invoke("delay1",2.8f);
+	}
+	public void delay1()
+	{
+		startsound2bool=true;
+		startsound1bool=false;
+		audio.PlayOneShot(startSound2,2f);
+		Invoke("delay3",2.8f);
+	}
+	public void delay3()
+	{
+		startsound3bool=true;
+		startsound2bool=false;
+		audio.PlayOneShot(startSound3,2f);
+		Invoke("delay2",3.7f);
+		Invoke("delay22",3.7f);
+	}
+	public void delay2()
+	{
+		SniperScript.aimtrue=true;
+	}
+	public void delay22()
+	{
+		startsound3bool=false;
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty scene on the engine stand-in, a 1280x720 screen, and the
+/// scripts' statics as a fresh game has them; it then makes objects, adds scripts and runs frames.
+/// </summary>
+public abstract class Scene
+{
+	protected readonly GUISkin skin = new GUISkin { customStyles = new GUIStyle[19] };
+
+	protected Scene()
+	{
+		Player.Reset();
+		Screen.width = 1280;
+		Screen.height = 720;
+		for (int i = 0; i < 19; i++) skin.customStyles[i] = new GUIStyle();
+		foreach (Type t in typeof(Menu).Assembly.GetTypes())
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly && !t.Name.Contains("<")) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+	}
+
+	protected static GameObject Obj(float x = 0, float y = 0, float z = 0, string tag = "Untagged")
+	{
+		GameObject o = new GameObject { tag = tag };
+		o.transform.position = new Vector3(x, y, z);
+		return o;
+	}
+
+	protected static void Frame() { Player.Step(0.02f); }
+
+	protected static void Run(float seconds) { for (int i = (int)Math.Round(seconds / 0.02f); i > 0; i--) Frame(); }
+
+	protected static bool Played(AudioClip clip) { return AudioSource.played.Contains(clip); }
+
+	/// <summary>The button drawn last frame with customStyles[style], or null.</summary>
+	protected GUI.Drawn Button(int style) { return GUI.drawn.FindLast(d => d.kind == "Button" && d.style == skin.customStyles[style]); }
+
+	/// <summary>Clicks the centre of that button, as a player would, and runs the frame that takes it.</summary>
+	protected void Press(int style) { Click(Button(style)); }
+
+	protected static void Click(GUI.Drawn button)
+	{
+		Assert.NotNull(button);
+		Player.Click(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2);
+		Frame();
+	}
+}
