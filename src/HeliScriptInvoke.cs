@@ -32,9 +32,9 @@ public class  HeliScriptInvoke   : MonoBehaviour
 			Invoke ("HeliflyToArrive", 0.5f);
 			Invoke ("HeliflyToReturn", 10);
 			startHeli= false;
-			string SoundValue = PlayerPrefs.GetString("Sound Status");
-				// The clip plays when the saved setting is "False" or has never been saved.
-				if(SoundValue == "False" || SoundValue == string.Empty){
+			string SoundValue = PlayerPrefs.GetString("SoundOn");
+				// The clip plays when the saved setting is "True" or has never been saved.
+				if(SoundValue == "True" || SoundValue == string.Empty){
 					GetComponent<AudioSource>().clip = enemyHeliAudio;
 					GetComponent<AudioSource>().Play();
 					}

@@ -42,9 +42,9 @@ public class SniperHealth : MonoBehaviour
             // play.
             if (DeathSound)
             {
-                // The clip plays only when the saved "Sound Status" string is exactly "True". It
+                // The clip plays only when the saved "SoundOn" setting is exactly "True". It
                 // plays at a volume scale of 20.
-                if (PlayerPrefs.GetString("Sound Status") == "True")
+                if (PlayerPrefs.GetString("SoundOn") == "True")
                     audio.PlayOneShot(Enemy_DieSound, 20);
                 DeathSound = false;
             }

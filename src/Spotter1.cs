@@ -164,9 +164,9 @@ public class Spotter1 : MonoBehaviour {
 			// once even though this block repeats every frame.
 			if(DeathSound)
 			{
-				// The sound only plays when the stored "Sound Status" preference is exactly the
+				// The sound only plays when the stored "SoundOn" setting is exactly the
 				// string "True".
-				if(PlayerPrefs.GetString("Sound Status")=="True") audio.PlayOneShot(Enemy_DieSound,20);
+				if(PlayerPrefs.GetString("SoundOn")=="True") audio.PlayOneShot(Enemy_DieSound,20);
 				DeathSound=false;
 			}
 			anim.SetBool("Death",true);

@@ -126,7 +126,7 @@ public class Spotter2 : MonoBehaviour
             // DeathSound makes the die clip play once even though this block runs every frame
             // while health stays at 0 or below.
             if (DeathSound){
-           	  if(PlayerPrefs.GetString("Sound Status")=="True")
+           	  if(PlayerPrefs.GetString("SoundOn")=="True")
                audio.PlayOneShot(Enemy_DieSound, 20);
                  DeathSound = false;
             }

@@ -26,10 +26,11 @@ public class enemylength1 : MonoBehaviour {
 		
 		
 		
-		// pass is set on the first frame with no "EnemyMiddleEastt3" objects. The button then
-		// loads scene index 3.
+		// pass is set on the first frame with no "EnemyMiddleEastt3" objects, and level 1 is
+		// stored as cleared. The button then loads scene index 3.
 		if(enemycount<=0)
 		{pass =true;
+		PlayerPrefs.SetString("level1cleared","true");
 		if(counter==0)
 		{
 		track=true;

@@ -393,9 +393,9 @@ public class snipermove1 : MonoBehaviour {
 			// zero on later frames.
 			if(DeathSound==true)
 			{
-				// Sound plays only when the saved "Sound Status" preference is exactly the string
+				// Sound plays only when the saved "SoundOn" preference is exactly the string
 				// "True". A missing key gives an empty string and stays silent.
-				if(PlayerPrefs.GetString ("Sound Status")== "True")
+				if(PlayerPrefs.GetString ("SoundOn")== "True")
 				audio.PlayOneShot(Enemy_DieSound, 20f);
 				DeathSound=false;
 			}

@@ -167,10 +167,10 @@ public class snipermove2 : MonoBehaviour {
 		}
 		if(enemyHealth<=0)
 		{
-			// Play the clip once, and only if the "Sound Status" preference reads exactly "True".
+			// Play the clip once, and only if the "SoundOn" preference reads exactly "True".
 			if(DeathSound==true)
 			{
-				if(PlayerPrefs.GetString ("Sound Status")== "True")
+				if(PlayerPrefs.GetString ("SoundOn")== "True")
 					audio.PlayOneShot(Enemy_DieSound, 20f);
 				DeathSound=false;
 			}

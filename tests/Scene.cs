@@ -32,7 +32,31 @@ public abstract class Scene
 		return o;
 	}
 
+	protected static Transform At(float x, float y = 0, float z = 0) { return Obj(x, y, z).transform; }
+
+	/// <summary>A character: the script with an Animator, a Rigidbody and an AudioSource beside it.</summary>
+	protected static T Body<T>(float x = 0, float z = 0) where T : Component, new()
+	{
+		GameObject o = Obj(x, 0, z);
+		o.AddComponent<Animator>();
+		o.AddComponent<Rigidbody>();
+		o.AddComponent<AudioSource>();
+		return o.AddComponent<T>();
+	}
+
+	protected static bool Anim(Component c, string name) { return c.GetComponent<Animator>().GetBool(name); }
+
 	protected static void Frame() { Player.Step(0.02f); }
+
+	/// <summary>Runs frames until the condition holds, failing after the given seconds.</summary>
+	protected static void RunUntil(Func<bool> done, float seconds = 30)
+	{
+		for (float t = 0; !done(); t += 0.02f)
+		{
+			Assert.True(t < seconds, "timed out");
+			Frame();
+		}
+	}
 
 	protected static void Run(float seconds) { for (int i = (int)Math.Round(seconds / 0.02f); i > 0; i--) Frame(); }
 
@@ -41,13 +65,14 @@ public abstract class Scene
 	/// <summary>The button drawn last frame with customStyles[style], or null.</summary>
 	protected GUI.Drawn Button(int style) { return GUI.drawn.FindLast(d => d.kind == "Button" && d.style == skin.customStyles[style]); }
 
-	/// <summary>Clicks the centre of that button, as a player would, and runs the frame that takes it.</summary>
+	/// <summary>Clicks the centre of that button, as a player would, runs the frame that takes it and one more.</summary>
 	protected void Press(int style) { Click(Button(style)); }
 
 	protected static void Click(GUI.Drawn button)
 	{
 		Assert.NotNull(button);
 		Player.Click(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2);
+		Frame();
 		Frame();
 	}
 }
