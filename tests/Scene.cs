@@ -35,13 +35,43 @@ public abstract class Scene
 	protected static Transform At(float x, float y = 0, float z = 0) { return Obj(x, y, z).transform; }
 
 	/// <summary>A character: the script with an Animator, a Rigidbody and an AudioSource beside it.</summary>
-	protected static T Body<T>(float x = 0, float z = 0) where T : Component, new()
+	protected static T Body<T>(float x = 0, float z = 0) where T : Component, new() { return (T)Body(typeof(T), x, z); }
+
+	protected static Component Body(Type type, float x = 0, float z = 0)
 	{
 		GameObject o = Obj(x, 0, z);
 		o.AddComponent<Animator>();
 		o.AddComponent<Rigidbody>();
 		o.AddComponent<AudioSource>();
-		return o.AddComponent<T>();
+		return o.GetComponent(type) ?? (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(o, null);
+	}
+
+	/// <summary>
+	/// Sets each empty inspector field as a scene would: a new object for a GameObject, a waypoint
+	/// 2 units further along x for a Transform, a blank texture, the skin, a clip named after the
+	/// field, and a new character holding any other component (a script among them, filled in turn).
+	/// </summary>
+	protected T Fill<T>(T script) where T : Component
+	{
+		float x = 0;
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			Type t = f.FieldType;
+			object v = null;
+			if (f.GetValue(script) != null) continue;
+			if (t == typeof(GameObject)) v = Obj();
+			else if (t == typeof(Transform)) v = At(x += 2);
+			else if (typeof(Texture).IsAssignableFrom(t)) v = new Texture2D(8, 8) { name = f.Name };
+			else if (t == typeof(GUISkin)) v = skin;
+			else if (t == typeof(AudioClip)) v = new AudioClip(f.Name);
+			else if (typeof(Component).IsAssignableFrom(t))
+			{
+				Component c = Body(t);
+				v = c is MonoBehaviour ? Fill(c) : c;
+			}
+			if (v != null) f.SetValue(script, v);
+		}
+		return script;
 	}
 
 	protected static bool Anim(Component c, string name) { return c.GetComponent<Animator>().GetBool(name); }
