@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -118,5 +119,230 @@ public class EnemyTests : Scene
 		Assert.True(invoker.DepartingScript.enabled);
 		Assert.False(invoker.HeliIntelliganci.enabled);
 		Assert.Equal(plays ? 1 : 0, AudioSource.played.Count);
+	}
+}
+
+/// <summary>Takes the messages that the scripts send to objects outside src/.</summary>
+public class Receiver : MonoBehaviour
+{
+	public int actions;
+	public float damage;
+	void Action() { actions++; }
+	void AdjustHealth(float amount) { damage += amount; }
+}
+
+public class GuardTests : Scene
+{
+	readonly GameObject eny;
+
+	public GuardTests()
+	{
+		eny = Obj(0, 0, 10, "Eny");
+		eny.AddComponent<SphereCollider>();
+	}
+
+	patrolEnemy Guard()
+	{
+		patrolEnemy guard = Fill(Body<patrolEnemy>());
+		guard.bulletPosition.transform.parent = guard.transform;
+		guard.raypos = guard.bulletPosition.transform;
+		guard.bullet.AddComponent<Rigidbody>();
+		guard.bullet.tag = "Bullet";
+		guard.bulletSpeed = 100;
+		guard.EnemyDestroy = guard.gameObject;
+		return guard;
+	}
+
+	[Fact]
+	public void PatrolGuardWalksBetweenItsTargetsThenStopsAndShootsAtTheSniper()
+	{
+		patrolEnemy guard = Guard();
+		guard.target = At(3);
+		guard.target2 = At(-3);
+		guard.speed = 10;
+		Frame();
+		RunUntil(() => Vector3.Distance(guard.transform.position, guard.target.position) < 0.2f);
+		RunUntil(() => Vector3.Distance(guard.transform.position, guard.target2.position) < 0.2f);
+		RunUntil(() => Vector3.Distance(guard.transform.position, guard.target.position) < 0.2f);
+
+		Spotter1.playerHealth = 1000;
+		Spotter12.playerHealth = 1000;
+		SniperScript.counter = 1;
+		Frame();
+		Assert.True(Anim(guard, "Attack"));
+		Assert.Equal(997, Spotter1.playerHealth);
+		Assert.Equal(1000, Spotter12.playerHealth);
+		Frame();
+		Vector3 stop = guard.transform.position;
+		Run(0.72f);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Bullet"));
+		Assert.Single(AudioSource.played);
+		Run(0.06f);
+		GameObject[] bullets = GameObject.FindGameObjectsWithTag("Bullet");
+		Assert.Equal(2, bullets.Length);
+		Assert.True(bullets[1].rigidbody.velocity.z > 0);
+		Assert.Equal(stop, guard.transform.position);
+		Assert.Equal(Quaternion.LookRotation(eny.transform.position - stop).eulerAngles.y, guard.transform.eulerAngles.y, 0.5f);
+		Assert.True(AudioSource.played.Count <= 2);
+		Run(2);
+		Assert.False(bullets[1]);
+	}
+
+	[Fact]
+	public void OnlyHitsOnTheSniperHurtAndLevelSixAlsoHurtsSpotter12()
+	{
+		patrolEnemy guard = Guard();
+		guard.target = guard.target2 = At(0);
+		Spotter1.playerHealth = Spotter12.playerHealth = 1000;
+		Application.loadedLevel = 6;
+		SniperScript.counter = 1;
+		Run(0.1f);
+		Assert.Equal(985, Spotter1.playerHealth);
+		Assert.Equal(950, Spotter12.playerHealth);
+		Obj(0, 0, 5).AddComponent<SphereCollider>();
+		Run(0.1f);
+		Assert.Equal(985, Spotter1.playerHealth);
+		Assert.Equal(925, Spotter12.playerHealth);
+	}
+
+	[Fact]
+	public void GuardDeathCountsTheKillOnceAndRemovesTheGuard()
+	{
+		patrolEnemy guard = Guard();
+		Frame();
+		guard.enemyHealth = 0;
+		Run(1.4f);
+		Assert.Equal(1, kills.countt);
+		Assert.Equal(1, PlayerPrefs.GetInt("kills"));
+		Assert.True(Anim(guard, "Death"));
+		Assert.Single(AudioSource.played);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, guard.rigidbody.constraints);
+		Run(0.2f);
+		Assert.False(guard);
+	}
+
+	[Theory]
+	[InlineData("enemylength1", 1)]
+	[InlineData("enemylength2", 0)]
+	[InlineData("enemylength3", 1)]
+	public void BulletCamKillCountsOnceForTheMatchingTrackerOnly(string tracker, int sounds)
+	{
+		patrolEnemy guard = Guard();
+		guard.target = guard.target2 = At(0);
+		FieldInfo count = typeof(Menu).Assembly.GetType(tracker).GetField("enemycount");
+		ActionCamBullet.dead = true;
+		count.SetValue(null, 2);
+		Run(0.2f);
+		Assert.Equal(0, kills.countt);
+		count.SetValue(null, 1);
+		Run(1.4f);
+		Assert.Equal(1, kills.countt);
+		Assert.True(Anim(guard, "Death"));
+		Assert.Equal(sounds, AudioSource.played.Count);
+		Run(0.2f);
+		Assert.False(guard);
+	}
+
+	[Fact]
+	public void EnemyDeathAndEnemyDieCountBulletCamKills()
+	{
+		enemydeath soldier = Fill(Body<enemydeath>());
+		soldier.EnemyDestroy = soldier.gameObject;
+		enemydie other = Fill(Obj(4, 0, 2).AddComponent<enemydie>());
+		other.deadprefb.tag = "Corpse";
+		ActionCamBullet.dead = true;
+		enemylength3.enemycount = 1;
+		Run(0.2f);
+		Assert.Equal(1, kills.countt);
+		Assert.True(Anim(soldier, "Death"));
+		Assert.True(other.EnemyDestroy);
+		enemylength.enemycount = 1;
+		Run(0.2f);
+		Assert.Equal(2, kills.countt);
+		Assert.False(other.EnemyDestroy);
+		Assert.Equal(new Vector3(4, 0, 2), GameObject.FindGameObjectsWithTag("Corpse")[1].transform.position);
+		Run(1.2f);
+		Assert.False(soldier);
+		Assert.Equal(2, kills.countt);
+	}
+}
+
+public class WeaponTests : Scene
+{
+	[Theory]
+	[InlineData("Untagged", "DirtFx")]
+	[InlineData("Dirt", "DirtFx")]
+	[InlineData("Concrete", "ConcreteFx")]
+	[InlineData("FPC", "ConcreteFx")]
+	public void AiGunFiresOnlyOnceItsTimerReachesOneAndMarksWhatItHits(string surface, string effect)
+	{
+		GameObject player = Obj(0, 0, 5);
+		Receiver health = player.AddComponent<Receiver>();
+		GameObject target = Obj(0, 0, 5, surface);
+		target.transform.parent = player.transform;
+		target.AddComponent<SphereCollider>();
+		AIGUN gun = Fill(Obj().AddComponent<AIGUN>());
+		gun.gameObject.AddComponent<AudioSource>();
+		gun.DirtImpact.tag = "DirtFx";
+		gun.concreteImpact.tag = "ConcreteFx";
+		gun.bulletSpawn = gun.transform;
+		Frame();
+		gun.Fire();
+		Assert.Empty(AudioSource.played);
+		Run(0.76f);
+		gun.Fire();
+		Assert.Single(AudioSource.played);
+		Assert.Equal(0.5f, gun.timer);
+		GameObject[] marks = GameObject.FindGameObjectsWithTag(effect);
+		Assert.Equal(2, marks.Length);
+		Assert.Equal(new Vector3(0, 0, 4.5f), marks[1].transform.position);
+		Assert.Equal(surface == "FPC" ? 10 : 0, health.damage);
+		Frame();
+		gun.Fire();
+		Assert.Single(AudioSource.played);
+	}
+
+	[Fact]
+	public void LaserFollowsThePlayerWhileSeenThenTheShortSearch()
+	{
+		GameObject o = Obj();
+		o.AddComponent<LineRenderer>();
+		Laser laser = Fill(o.AddComponent<Laser>());
+		Rotation rotation = Fill(o.AddComponent<Rotation>());
+		rotation.Gun_Pos = laser.Gun_Pos;
+		rotation.Player_Pos = laser.Player_Pos;
+		laser.Player_Pos.transform.position = new Vector3(1, 2, 3);
+		laser.LongSearch.transform.position = new Vector3(4, 0, 0);
+		laser.ShortSearch.transform.position = new Vector3(5, 0, 0);
+		LineRenderer line = o.GetComponent<LineRenderer>();
+		laser.Player_Fps.SetActive(false);
+		Frame();
+		Assert.Equal(1, laser.counter);
+		laser.enabled = false;
+		Frame();
+		Assert.Equal(laser.Gun_Pos.position, line.GetPosition(0));
+		Assert.Equal(new Vector3(1, 2, 3), line.GetPosition(1));
+		laser.enabled = true;
+		rotation.enabled = false;
+		Frame();
+		Assert.Equal(new Vector3(4, 0, 0), line.GetPosition(1));
+		laser.Player_Fps.SetActive(true);
+		Run(0.04f);
+		Assert.Equal(2, laser.counter);
+		Assert.Equal(new Vector3(1, 2, 3), line.GetPosition(1));
+		laser.Player_Fps.SetActive(false);
+		Run(0.04f);
+		Assert.Equal(3, laser.counter);
+		Assert.Equal(new Vector3(5, 0, 0), line.GetPosition(1));
+	}
+
+	[Fact]
+	public void ApplyDamageSendsActionToItsObject()
+	{
+		Activate relay = Obj().AddComponent<Activate>();
+		relay.GO = Obj();
+		Receiver receiver = relay.GO.AddComponent<Receiver>();
+		relay.gameObject.SendMessage("ApplyDamage");
+		Assert.Equal(1, receiver.actions);
 	}
 }
