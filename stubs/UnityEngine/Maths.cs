@@ -83,7 +83,7 @@ namespace UnityEngine
 				return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
 			}
 		}
-		static float Degrees(float radians) { float a = radians / Rad % 360; if (a < 0) a += 360; return a >= 360 ? 0 : a; }
+		static float Degrees(float radians) { float a = radians / Rad % 360; if (a <= 0) a += 360; return a >= 360 ? 0 : a; }
 
 		/// <summary>Up is Vector3.up; a zero forward gives identity.</summary>
 		public static Quaternion LookRotation(Vector3 forward)
