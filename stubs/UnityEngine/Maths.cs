@@ -50,9 +50,9 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		const float Rad = (float)(Math.PI / 180);
-		public float x, y, z, w;
+		readonly float x, y, z, w;
 
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		Quaternion(N.Quaternion q) : this(q.X, q.Y, q.Z, q.W) { }
 		N.Quaternion Q { get { return new N.Quaternion(x, y, z, w); } }
 
@@ -110,8 +110,8 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
-		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		readonly float r, g, b, a;
+		Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
 	}
