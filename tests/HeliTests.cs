@@ -4,7 +4,7 @@ using Xunit;
 
 public class HeliTests : Scene
 {
-	static bool At(Component c, Transform t) { return c.transform.position == t.position; }
+	static bool On(Component c, Transform t) { return c.transform.position == t.position; }
 
 	[Fact]
 	public void HeliEasesInShowsTheRopeThenDepartsAndDropsItsEnemies()
@@ -50,18 +50,18 @@ public class HeliTests : Scene
 		Frame();
 		h.enemy.SetActive(false);
 		if (h is helimove4) Assert.False(h.fps.activeSelf || h.spot.activeSelf);
-		RunUntil(() => At(h, h.target));
+		RunUntil(() => On(h, h.target));
 		Run(pause - 0.1f);
-		Assert.True(At(h, h.target));
+		Assert.True(On(h, h.target));
 		Assert.Equal(enemy == "during", (bool)h.enemy.activeSelf);
 		Run(0.2f);
-		Assert.False(At(h, h.target));
+		Assert.False(On(h, h.target));
 		Assert.Equal(enemy != "never", (bool)h.enemy.activeSelf);
 		if (h is helimove) Assert.True(h.sniper.activeSelf);
 		RunUntil(() => h.transform.position.x >= h.target3.position.x - 0.2f || !(bool)h);
 		Run(1);
 		Assert.Equal(!destroyed, (bool)h);
-		if (!destroyed) Assert.True(At(h, h.target3));
+		if (!destroyed) Assert.True(On(h, h.target3));
 	}
 
 	[Fact]
@@ -80,7 +80,7 @@ public class HeliTests : Scene
 			Assert.True(Vector3.Distance(h.transform.position, stops[i].position) <= 0.21f);
 		}
 		Run(2);
-		Assert.True(At(h, h.target3));
+		Assert.True(On(h, h.target3));
 		Assert.False(h.enemycollection.activeSelf);
 		Assert.False(h.sold3.activeSelf);
 	}
@@ -96,7 +96,7 @@ public class HeliTests : Scene
 		Assert.True(h.enemycollection.activeSelf);
 		RunUntil(() => !h.EnemyDestroy.activeSelf);
 		Assert.True(h.sold3.activeSelf && h.sold4.activeSelf);
-		Assert.True(At(h, h.target6));
+		Assert.True(On(h, h.target6));
 	}
 
 	[Theory]

@@ -35,11 +35,11 @@ public abstract class Scene
 	protected static Transform At(float x, float y = 0, float z = 0) { return Obj(x, y, z).transform; }
 
 	/// <summary>A character: the script with an Animator, a Rigidbody and an AudioSource beside it.</summary>
-	protected static T Body<T>(float x = 0, float z = 0) where T : Component, new() { return (T)Body(typeof(T), x, z); }
+	protected static T Body<T>() where T : Component { return (T)Body(typeof(T)); }
 
-	protected static Component Body(Type type, float x = 0, float z = 0)
+	protected static Component Body(Type type)
 	{
-		GameObject o = Obj(x, 0, z);
+		GameObject o = Obj();
 		o.AddComponent<Animator>();
 		o.AddComponent<Rigidbody>();
 		o.AddComponent<AudioSource>();
