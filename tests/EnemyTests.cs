@@ -342,7 +342,7 @@ public class WeaponTests : Scene
 		Activate relay = Obj().AddComponent<Activate>();
 		relay.GO = Obj();
 		Receiver receiver = relay.GO.AddComponent<Receiver>();
-		relay.gameObject.SendMessage("ApplyDamage");
+		relay.gameObject.AddComponent<SphereCollider>().SendMessageUpwards("ApplyDamage", 40f, SendMessageOptions.DontRequireReceiver);
 		Assert.Equal(1, receiver.actions);
 	}
 }

@@ -66,8 +66,10 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return components.Find(c => !c.destroyed && type.IsInstanceOfType(c)); }
 
 		public void SendMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) { SendMessage(methodName, null, options); }
+		// An inactive object receives no message.
 		internal void SendMessage(string methodName, object arg, SendMessageOptions options)
 		{
+			if (!activeInHierarchy) return;
 			bool received = false;
 			foreach (Component part in components.ToArray())
 				if (part is MonoBehaviour && !part.destroyed) received |= Player.Call(part, methodName, arg == null ? new object[0] : new[] { arg });
@@ -100,7 +102,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
 
-		/// <summary>The object first, then each parent; a method with one parameter gets arg.</summary>
+		/// <summary>The object first, then each parent; a method with one parameter gets arg, one with none ignores it.</summary>
 		public void SendMessageUpwards(string methodName, object arg, SendMessageOptions options)
 		{
 			for (Transform t = transform; t != null; t = t.parent) t.gameObject.SendMessage(methodName, arg, options);

@@ -111,16 +111,19 @@ namespace UnityEngine
 			routines.Add(new Timer { target = owner, routine = routine, due = Time.now + (wait == null ? 0 : wait.seconds), frame = frame });
 		}
 
-		/// <summary>Calls a method found by name, public or private, as the engine does.</summary>
+		/// <summary>
+		/// Calls a method found by name, public or private, as the engine does; a method with no
+		/// parameters also takes a call that carries a value, and ignores the value.
+		/// </summary>
 		internal static bool Call(Component target, string name, object[] args)
 		{
 			for (Type t = target.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 			{
 				MethodInfo m = t.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-				if (m == null || m.GetParameters().Length != args.Length) continue;
+				if (m == null || m.GetParameters().Length != args.Length && m.GetParameters().Length != 0) continue;
 				try
 				{
-					if (m.Invoke(target, args) is IEnumerator routine) ((MonoBehaviour)target).StartCoroutine(routine);
+					if (m.Invoke(target, m.GetParameters().Length == 0 ? new object[0] : args) is IEnumerator routine) ((MonoBehaviour)target).StartCoroutine(routine);
 				}
 				catch (TargetInvocationException e)
 				{
