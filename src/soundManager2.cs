@@ -13,8 +13,9 @@ public class soundManager2 : MonoBehaviour {
 	public static bool startsound3bool;
 
 	/// <summary>
-	/// Four-line chain for TypeWritter2: 2.2 s, then 3 s, 2.8 s, 2.8 s and 3.7 s, so aiming opens at
-	/// 14.5 s. Aiming is switched off first so the player cannot aim during the briefing.
+	/// Four-line chain for TypeWritter2: 2.2 s, then 3.3 s, 3.9 s, 2.9 s and 3.6 s, each gap the time
+	/// its line takes to type plus 1.5 s, so aiming opens at 15.9 s. Aiming is switched off first so
+	/// the player cannot aim during the briefing.
 	/// </summary>
 	void Start () {
 		startsoundbool=false;
@@ -29,29 +30,29 @@ public class soundManager2 : MonoBehaviour {
 	{
 		startsoundbool=true;
 		audio.PlayOneShot(startSound,2f);
-		Invoke("delay",3f);
+		Invoke("delay",3.3f);
 	}
 	public void delay()
 	{
 		startsound1bool=true;
 		startsoundbool=false;
 		audio.PlayOneShot(startSound1,2f);
-		Invoke("delay1",2.8f);
+		Invoke("delay1",3.9f);
 	}
 	public void delay1()
 	{
 		startsound2bool=true;
 		startsound1bool=false;
 		audio.PlayOneShot(startSound2,2f);
-		Invoke("delay3",2.8f);
+		Invoke("delay3",2.9f);
 	}
 	public void delay3()
 	{
 		startsound3bool=true;
 		startsound2bool=false;
 		audio.PlayOneShot(startSound3,2f);
-		Invoke("delay2",3.7f);
-		Invoke("delay22",3.7f);
+		Invoke("delay2",3.6f);
+		Invoke("delay22",3.6f);
 	}
 	public void delay2()
 	{

@@ -11,8 +11,8 @@ public class soundManager3 : MonoBehaviour {
 	public static bool startsound2bool;
 
 	/// <summary>
-	/// Three-line chain for TypeWritter3, with soundManager1's gaps: 2.2 s, then 3 s, 2.8 s and
-	/// 3.7 s, so aiming opens at 11.7 s. Aiming is switched off first.
+	/// Three-line chain for TypeWritter3: 2.2 s, then 4.1 s, 4.5 s and 3.3 s, each gap the time its
+	/// line takes to type plus 1.5 s, so aiming opens at 14.1 s. Aiming is switched off first.
 	/// </summary>
 	void Start () {
 		startsoundbool=false;
@@ -26,22 +26,22 @@ public class soundManager3 : MonoBehaviour {
 	{
 		startsoundbool=true;
 		audio.PlayOneShot(startSound,2f);
-		Invoke("delay",3f);
+		Invoke("delay",4.1f);
 	}
 	public void delay()
 	{
 		startsound1bool=true;
 		startsoundbool=false;
 		audio.PlayOneShot(startSound1,2f);
-		Invoke("delay1",2.8f);
+		Invoke("delay1",4.5f);
 	}
 	public void delay1()
 	{
 		startsound2bool=true;
 		startsound1bool=false;
 		audio.PlayOneShot(startSound2,2f);
-		Invoke("delay2",3.7f);
-		Invoke("delay22",3.7f);
+		Invoke("delay2",3.3f);
+		Invoke("delay22",3.3f);
 	}
 	public void delay2()
 	{

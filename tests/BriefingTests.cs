@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,12 +11,13 @@ public class BriefingTests : Scene
 	static string Typed() { GUI.Drawn label = GUI.drawn.Find(d => d.kind == "Label"); return label == null ? null : label.text; }
 
 	[Theory]
-	[InlineData(typeof(soundManager), typeof(TypeWritter), 3f, new[] { 2.5f, 6.2f, 6.7f })]
-	[InlineData(typeof(soundManager1), typeof(TypeWritter1), 3.7f, new[] { 2.2f, 3f, 2.8f })]
-	[InlineData(typeof(soundManager2), typeof(TypeWritter2), 3.7f, new[] { 2.2f, 3f, 2.8f, 2.8f })]
-	[InlineData(typeof(soundManager3), typeof(TypeWritter3), 3.7f, new[] { 2.2f, 3f, 2.8f })]
-	public void BriefingRaisesEachCueOnTimeWithItsClipAndLineThenLetsThePlayerAim(Type manager, Type writer, float end, float[] gaps)
+	[InlineData(typeof(soundManager), typeof(TypeWritter), 50, 3f, new[] { 2.5f, 6.2f, 6.7f })]
+	[InlineData(typeof(soundManager1), typeof(TypeWritter1), 50, 3.7f, new[] { 2.2f, 3f, 2.8f })]
+	[InlineData(typeof(soundManager2), typeof(TypeWritter2), 30, 3.6f, new[] { 2.2f, 3.3f, 3.9f, 2.9f })]
+	[InlineData(typeof(soundManager3), typeof(TypeWritter3), 30, 3.3f, new[] { 2.2f, 4.1f, 4.5f })]
+	public void BriefingRaisesEachCueOnTimeWithItsClipAndWholeLineThenLetsThePlayerAim(Type manager, Type writer, int fps, float end, float[] gaps)
 	{
+		step = 1f / fps;
 		Component m = Fill(Body(manager));
 		Component w = Fill(Body(writer));
 		Func<int, bool> cue = i => (bool)manager.GetField(flags[i]).GetValue(null);
@@ -24,7 +26,7 @@ public class BriefingTests : Scene
 		Frame();
 		Assert.Equal(manager != typeof(soundManager), !SniperScript.aimtrue);
 		SniperScript.aimtrue = false;
-		float due = 0.02f;
+		float due = step;
 		for (int i = 0; i < gaps.Length; i++)
 		{
 			due += gaps[i];
@@ -34,16 +36,17 @@ public class BriefingTests : Scene
 			Frame();
 			Assert.True(shown(i));
 			Assert.False(i > 0 && (cue(i - 1) || shown(i - 1)));
-			Run(1);
-			Assert.InRange(Typed().Length, 10, 21);
+			if (m is soundManager a) Assert.False(a.spotlight.activeSelf);
+			string line = null;
+			for (; cue(i); Frame())
+			{
+				Assert.False(SniperScript.aimtrue);
+				line = Typed();
+			}
+			Assert.Equal(writer.GetField("output" + (i == 0 ? "" : i.ToString()), BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w), line);
 		}
-		Assert.False(SniperScript.aimtrue);
-		if (m is soundManager a) Assert.False(a.spotlight.activeSelf);
-		Run(end - 1.1f);
-		Assert.False(SniperScript.aimtrue);
-		Run(0.2f);
+		Assert.Equal(due + end, Time.time, 0.03f);
 		Assert.True(SniperScript.aimtrue);
-		Assert.False(cue(gaps.Length - 1));
 		Assert.Null(Typed());
 		if (m is soundManager b) Assert.True(b.spotlight.activeSelf);
 	}

@@ -13,10 +13,13 @@ using Xunit;
 public abstract class Scene
 {
 	protected readonly GUISkin skin = new GUISkin { customStyles = new GUIStyle[19] };
+	/// <summary>The length of a frame: 50 frames a second unless a test sets another rate.</summary>
+	protected static float step;
 
 	protected Scene()
 	{
 		Player.Reset();
+		step = 0.02f;
 		Screen.width = 1280;
 		Screen.height = 720;
 		for (int i = 0; i < 19; i++) skin.customStyles[i] = new GUIStyle();
@@ -76,19 +79,19 @@ public abstract class Scene
 
 	protected static bool Anim(Component c, string name) { return c.GetComponent<Animator>().GetBool(name); }
 
-	protected static void Frame() { Player.Step(0.02f); }
+	protected static void Frame() { Player.Step(step); }
 
 	/// <summary>Runs frames until the condition holds, failing after the given seconds.</summary>
 	protected static void RunUntil(Func<bool> done, float seconds = 30)
 	{
-		for (float t = 0; !done(); t += 0.02f)
+		for (float t = 0; !done(); t += step)
 		{
 			Assert.True(t < seconds, "timed out");
 			Frame();
 		}
 	}
 
-	protected static void Run(float seconds) { for (int i = (int)Math.Round(seconds / 0.02f); i > 0; i--) Frame(); }
+	protected static void Run(float seconds) { for (int i = (int)Math.Round(seconds / step); i > 0; i--) Frame(); }
 
 	protected static bool Played(AudioClip clip) { return AudioSource.played.Contains(clip); }
 
