@@ -311,8 +311,8 @@ public class Spotter2 : MonoBehaviour
                 anim.SetBool("Idle", false);
                 anim.SetBool("Climb", false);
 
-                // Either pair alone keeps the stop set up, but the body enables all four fields,
-                // so a pair that is partly destroyed makes this line fail.
+                // Either pair alone keeps the stop set up; the body switches only the guards that
+                // are still there, so a pair that is partly destroyed does not stop it.
                 if ((enemy2 != null && enemy2_1 != null) || (enemy22 != null && enemy22_2 != null))
                 {
                    
@@ -323,10 +323,10 @@ public class Spotter2 : MonoBehaviour
                     indi2_1.SetActive(true);
                     spotlight4.SetActive(true);
                     spotlight5.SetActive(true);
-                    enemy22_2.enabled = true;
-                    enemy2_1.enabled = false;
-                    enemy22.enabled = true;
-                    enemy2.enabled = false;
+                    if (enemy22_2 != null) enemy22_2.enabled = true;
+                    if (enemy2_1 != null) enemy2_1.enabled = false;
+                    if (enemy22 != null) enemy22.enabled = true;
+                    if (enemy2 != null) enemy2.enabled = false;
                 }
                 // Leaving needs only enemy2 and enemy2_1 to be gone; enemy22 and enemy22_2 are not
                 // checked here.

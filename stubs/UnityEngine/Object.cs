@@ -113,7 +113,9 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		bool on = true;
+		/// <summary>Setting it on a destroyed behaviour throws, as the engine does.</summary>
+		public bool enabled { get { return on; } set { if (destroyed) throw new InvalidOperationException(GetType().Name + " has been destroyed"); on = value; } }
 	}
 
 	public class MonoBehaviour : Behaviour
