@@ -51,9 +51,9 @@ public class patrolEnemy : MonoBehaviour {
 private Animator anim;
 
 /// <summary>
-/// Static, so every patrolEnemy shares this patrol state, and each instance's Start resets it to 1.
+/// This enemy's patrol state; its Start sets it to 1.
 /// </summary>
-public static int counter;
+public int counter;
 	public Texture gameOver;
 
  private Transform _me;
@@ -260,8 +260,8 @@ if (ActionCamBullet.dead && enemylength2.enemycount == 1 && count == 0)
 		
 		
 		}
-		// Once Death is set, every other animation flag is forced off and the body is frozen. This
-		// takes precedence over attacking.
+		// Once Death is set, every other animation flag is forced off, the body is frozen and the
+		// patrol stops. This takes precedence over attacking.
 		if (anim.GetBool("Death"))
 		{
 			anim.SetBool("Attack", false);
@@ -270,6 +270,7 @@ if (ActionCamBullet.dead && enemylength2.enemycount == 1 && count == 0)
         	anim.SetBool("Crouch", false);
             anim.SetBool("Walk", false);
 		 rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+		 counter=0;
 		}
 		else if (SniperScript.counter == 1)
 		{
@@ -349,10 +350,6 @@ anim.SetBool("Move",false);
         
         if(Physics.Raycast(raypos1, fwd, out hit))
         {
-         	// On level 6, Spotter12 health drops by 5 on any ray hit, and by a further 5 when the
-         	// hit is the player.
-         	if(Application.loadedLevel == 6)
-            Spotter12.playerHealth-=5;
         	
       
            
@@ -361,15 +358,14 @@ anim.SetBool("Move",false);
             {
             	Debug.Log("hit");
                 
-                	
-                if(Application.loadedLevel == 6)
-                Spotter12.playerHealth-=5;
-				Spotter1.playerHealth -=3;
                 
-                
-                // isZombieHit limits the attack sound to one per 0.5 s.
+                // isZombieHit limits the damage and the attack sound to once per 0.5 s.
                 if (!isZombieHit)
                 {
+                	// On level 6 each such hit also takes 10 from Spotter12 health.
+                	if(Application.loadedLevel == 6)
+                	Spotter12.playerHealth-=10;
+					Spotter1.playerHealth -=3;
 
                     isZombieHit = true;
                     Invoke("ZombieHitPlayer", 0.5f);
@@ -394,8 +390,6 @@ anim.SetBool("Move",false);
 	
 	 void delay()
        {
-       if(Application.loadedLevel == 6)
-        Spotter12.playerHealth-=5;
         	if(bullet12)
         	{
         		BulletFire();
@@ -408,8 +402,6 @@ anim.SetBool("Move",false);
     
     void BulletFire()
     {
-    if(Application.loadedLevel == 6)
-    Spotter12.playerHealth-=5;
         GameObject clone = Instantiate(bullet, bulletPosition.transform.position, bulletPosition.transform.rotation) as GameObject;
 
         // Set velocity

@@ -189,7 +189,7 @@ public class GuardTests : Scene
 	}
 
 	[Fact]
-	public void OnlyHitsOnTheSniperHurtAndLevelSixAlsoHurtsSpotter12()
+	public void OnlyHitsOnTheSniperHurtAtMostEveryHalfSecondAndLevelSixAlsoHurtsSpotter12()
 	{
 		patrolEnemy guard = Guard();
 		guard.target = guard.target2 = At(0);
@@ -197,12 +197,33 @@ public class GuardTests : Scene
 		Application.loadedLevel = 6;
 		SniperScript.counter = 1;
 		Run(0.1f);
-		Assert.Equal(985, Spotter1.playerHealth);
-		Assert.Equal(950, Spotter12.playerHealth);
+		Assert.Equal(997, Spotter1.playerHealth);
+		Assert.Equal(990, Spotter12.playerHealth);
+		Run(0.5f);
+		Assert.Equal(994, Spotter1.playerHealth);
+		Assert.Equal(980, Spotter12.playerHealth);
 		Obj(0, 0, 5).AddComponent<SphereCollider>();
-		Run(0.1f);
-		Assert.Equal(985, Spotter1.playerHealth);
-		Assert.Equal(925, Spotter12.playerHealth);
+		Run(1);
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Bullet").Length);
+		Assert.Equal(994, Spotter1.playerHealth);
+		Assert.Equal(980, Spotter12.playerHealth);
+	}
+
+	[Fact]
+	public void EachGuardKeepsItsOwnPatrolAndADeadOneStops()
+	{
+		patrolEnemy near = Guard(), far = Guard();
+		near.target = At(1); near.target2 = At(-1);
+		far.target = At(20); far.target2 = At(-20);
+		near.speed = far.speed = 10;
+		Run(1);
+		Assert.True(far.transform.position.x > 5);
+		far.enemyHealth = 0;
+		Frame();
+		Frame();
+		Vector3 dead = far.transform.position;
+		Run(1);
+		Assert.Equal(dead, far.transform.position);
 	}
 
 	[Fact]
