@@ -417,8 +417,9 @@ public class snipermove1 : MonoBehaviour {
 				anim.SetBool ("Move", false);
 				anim.SetBool ("Crouch", false);
 			// Freezing all positions and rotation keeps the dying guard in place, so physics
-			// cannot move it.
+			// cannot move it, and counter 0 ends the route.
 			rigidbody.constraints = RigidbodyConstraints.FreezePositionX |RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation;
+			counter = 0;
 			
 		}
 

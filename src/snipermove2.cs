@@ -189,8 +189,9 @@ public class snipermove2 : MonoBehaviour {
 			anim.SetBool ("Idle", false);
 			anim.SetBool ("Move", false);
 			anim.SetBool ("Crouch", false);
-			// Freeze the body so the dying guard stays in place.
+			// Freeze the body and end the route so the dying guard stays in place.
 			rigidbody.constraints = RigidbodyConstraints.FreezePositionX |RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation;
+			counter = 0;
 			
 		}
 	}

@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -33,23 +34,27 @@ public class EnemyTests : Scene
 	}
 
 	[Theory]
-	[InlineData("True")]
-	[InlineData("False")]
-	public void SniperMoveDeathPlaysItsClipOnceOnlyWithSoundOn(string sound)
+	[InlineData(typeof(snipermove2), "True")]
+	[InlineData(typeof(snipermove1), "False")]
+	public void SniperMoveDeathStopsTheGuardAndPlaysItsClipOnceOnlyWithSoundOn(Type type, string sound)
 	{
 		PlayerPrefs.SetString("SoundOn", sound);
-		snipermove2 guard = Body<snipermove2>();
-		guard.target = guard.target2 = guard.target3 = guard.target4 = At(50);
+		dynamic guard = Fill(Body(type));
+		guard.speed = 10;
 		guard.Enemy_DieSound = die;
 		guard.EnemyDestroy = guard.gameObject;
 		Frame();
 		guard.enemyHealth = 0;
-		Run(1.4f);
+		Frame();
+		Frame();
+		Vector3 dead = guard.transform.position;
+		Run(1.3f);
+		Assert.Equal(dead, guard.transform.position);
 		Assert.Equal(sound == "True" ? 1 : 0, AudioSource.played.FindAll(c => c == die).Count);
 		Assert.True(Anim(guard, "Death"));
 		Assert.Equal(RigidbodyConstraints.FreezeAll, guard.rigidbody.constraints);
 		Run(0.2f);
-		Assert.False(guard);
+		Assert.False((bool)guard);
 	}
 
 	[Fact]
