@@ -38,23 +38,22 @@ public class circleMotion : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
+	// seconds counts real time, once a frame, while Spotter2 waits, and holds while both Spotter2
+	// and GamePlay report pause.
+	if( Spotter2.wait == true && !(Spotter2.isPause == true && GamePlay.isPause == true))
+	seconds = seconds + Time.deltaTime;
 	}
 	
 	void OnGUI(){
 	
 	GUI.depth = 0;
-	// Nothing is drawn or counted only while both Spotter2 and GamePlay report pause. seconds
-	// holds its value meanwhile.
+	// Nothing is drawn only while both Spotter2 and GamePlay report pause.
 	if( Spotter2.isPause == true && GamePlay.isPause == true){}
 	else{
 	if(Spotter2.wait == true){
 	
-	// seconds grows by 0.5 for each OnGUI call, not per real second. OnGUI can run several times
-	// per frame, so the ring advances with event count. Values are always multiples of 0.5, so
-	// they never land in the 0.1 gaps between bands: 0.5 draws nothing, 10.0 still shows circle,
-	// and 10.5 shows circle1.
-	seconds = seconds + 0.5f;
-	
+	// Each band lasts 10 seconds of the wait; in the first second and in the 0.1 s gaps between
+	// bands nothing is drawn.
 	if (seconds >= 1 && seconds <= 10.1f)
 	GUI.DrawTexture(new Rect(20f, 80f, 80f, 80f), circle);
 	else if	(seconds >= 10.2f && seconds <= 20.1f)

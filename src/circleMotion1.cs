@@ -35,9 +35,10 @@ public class circleMotion1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	// Update also adds 0.5 each frame, even while wait1 is false. seconds is never reset here, so
-	// earlier frames count toward the ring.
-	seconds = seconds + 0.5f;
+	// seconds counts real time, once a frame, only while levelslection.wait1 is true, so frames
+	// before the wait do not count toward the ring. It is never reset.
+	if( levelslection.wait1 == true)
+	seconds = seconds + Time.deltaTime;
 	
 	}
 	
@@ -45,10 +46,8 @@ public class circleMotion1 : MonoBehaviour {
 	
 	if( levelslection.wait1 == true){
 	
-	// While levelslection.wait1 is true, Update and OnGUI both advance seconds. The bands match
+	// While levelslection.wait1 is true, the band for seconds is drawn. The bands match
 	// circleMotion, and nothing is drawn past 210.1.
-	seconds = seconds + 0.5f;
-	
 	if (seconds >= 1 && seconds <= 10.1f)
 	GUI.DrawTexture(new Rect(20f, 80f, 80f, 80f), circle);
 	else if	(seconds >= 10.2f && seconds <= 20.1f)

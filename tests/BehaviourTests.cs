@@ -175,19 +175,23 @@ public class BehaviourTests : Scene
 	[Theory]
 	[InlineData(typeof(circleMotion), "Spotter2", "wait", true)]
 	[InlineData(typeof(circleMotion1), "levelslection", "wait1", false)]
-	public void CountdownRingAdvancesThroughItsTwentyOneCirclesWhileWaiting(Type type, string owner, string flag, bool kills)
+	public void CountdownRingShowsItsTwentyOneCirclesOverTheSecondsOfTheWait(Type type, string owner, string flag, bool kills)
 	{
 		Component ring = Fill(Body(type));
 		Spotter2.enemyHealth = 100;
+		step = 0.25f;
+		Run(20);
 		typeof(Menu).Assembly.GetType(owner).GetField(flag).SetValue(null, true);
+		float start = Time.time, last = 0;
 		string shown = "";
-		for (int i = 0; i < 450; i++)
+		for (int i = 0; i < 880; i++)
 		{
 			Frame();
 			string name = GUI.drawn.Count > 0 ? GUI.drawn[0].texture.name : "";
-			if (name != "" && !shown.EndsWith(name + ",")) shown += name + ",";
+			if (name != "" && !shown.EndsWith(name + ",")) { shown += name + ","; last = Time.time - start; }
 		}
 		Assert.Equal("circle,circle1,circle2,circle3,circle4,circle5,circle6,circle7,circle8,circle9,circle10,circle11,circle12,circle13,circle14,circle15,circle16,circle17,circle18,circle19,circle20,", shown);
+		Assert.Equal(200.25f, last);
 		Assert.Empty(GUI.drawn);
 		Assert.Equal(kills ? 0 : 100, Spotter2.enemyHealth);
 	}
@@ -198,10 +202,10 @@ public class BehaviourTests : Scene
 		circleMotion ring = Obj().AddComponent<circleMotion>();
 		Spotter2.wait = true;
 		Run(0.2f);
-		Assert.Equal(5, ring.seconds);
+		Assert.Equal(0.2f, ring.seconds, 0.001f);
 		Spotter2.isPause = GamePlay.isPause = true;
 		Run(0.2f);
-		Assert.Equal(5, ring.seconds);
+		Assert.Equal(0.2f, ring.seconds, 0.001f);
 		GamePlay.isPause = false;
 		Spotter2.wait = false;
 		Frame();
