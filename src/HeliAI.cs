@@ -27,9 +27,9 @@ public class  HeliAI   : MonoBehaviour
 	public virtual void Update ()  {
 		Vector3 dif = (target.position - transform.position);
 		dif.y -= verticalDistance;
-		// Vector3.Min picks the smaller value per axis, not the shorter vector, so each axis is
-		// limited separately.
-		transform.position += Vector3.Min(dif * Time.deltaTime, dif.normalized * maxMovementSpeed * Time.deltaTime);
+		// The step eases in toward the target and is never longer than maxMovementSpeed allows,
+		// whichever way the target lies.
+		transform.position += Vector3.ClampMagnitude(dif * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		
 		print(Vector3.Distance(target.position, gameObject.transform.position));
 		

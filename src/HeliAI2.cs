@@ -29,7 +29,7 @@ public class  HeliAI2   : MonoBehaviour
 		// Subtracting verticalDistance from the y gap makes the heli settle that far above the
 		// target.
 		dif.y -= verticalDistance;
-		transform.position += Vector3.Min(dif * Time.deltaTime, dif.normalized * maxMovementSpeed * Time.deltaTime);
+		transform.position += Vector3.ClampMagnitude(dif * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		
 	}
 	

@@ -18,7 +18,7 @@ public class  HeliAIReturn   : MonoBehaviour
 		Vector3 dif = (target.position - transform.position);
 		// Adding verticalDistance makes the heli settle that far below the departure target.
 		dif.y += verticalDistance;
-		transform.position += Vector3.Min(dif * Time.deltaTime, dif.normalized * maxMovementSpeed * Time.deltaTime);
+		transform.position += Vector3.ClampMagnitude(dif * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		// Reset every frame, so the jump-out flag stays false while departing.
 		HeliAI.heliEnemiesJumpOut= false;
 		

@@ -17,7 +17,7 @@ public class  HeliAIReturn2   : MonoBehaviour
 	public virtual void Update ()  {
 		Vector3 dif = (target.position - transform.position);
 		dif.y += verticalDistance;
-		transform.position += Vector3.Min(dif * Time.deltaTime, dif.normalized * maxMovementSpeed * Time.deltaTime);
+		transform.position += Vector3.ClampMagnitude(dif * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		// Both flags are cleared every frame while this script runs.
 		HeliAI.heliEnemiesJumpOut= false;
 		HeliScriptInvoke.shouldInstanteH_enemy= false;

@@ -10,13 +10,14 @@ public class HeliTests : Scene
 	public void HeliEasesInShowsTheRopeThenDepartsAndDropsItsEnemies()
 	{
 		HeliAI heli = Fill(Obj().AddComponent<HeliAI>());
-		heli.target.position = new Vector3(10, 10, 10);
-		heli.maxMovementSpeed = 100;
+		heli.target.position = new Vector3(-10, 10, -10);
+		heli.maxMovementSpeed = 10;
 		HeliAIReturn away = Fill(heli.gameObject.AddComponent<HeliAIReturn>());
 		away.target.position = new Vector3(100, 50, 0);
 		away.maxMovementSpeed = 100;
 		away.enabled = false;
 		Frame();
+		Assert.True(heli.transform.position.magnitude <= 10 * 0.02f + 1e-4f);
 		Assert.True(HeliAI.heliArrival);
 		Assert.False(heli.rope.activeSelf);
 		RunUntil(() => heli.rope.activeSelf);
