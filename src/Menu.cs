@@ -16,13 +16,13 @@ public class Menu : MonoBehaviour {
     public Texture texApp;
 
     /// <summary>
-    /// Captured once when the component is created, so every button below keeps this size if the
+    /// Captured once in Start, so every button below keeps this size if the
     /// screen resolution changes later. The full-screen backgrounds read Screen.width and
     /// Screen.height live instead. On 1280x720 the share button sits at x 768, y 316.8 and is 435.2
     /// by 72.
     /// </summary>
-    private float SW = Screen.width;
-    private float SH = Screen.height;
+    private float SW;
+    private float SH;
 
     public Texture texSoundOn;
     public Texture back;
@@ -33,7 +33,7 @@ public class Menu : MonoBehaviour {
     public bool settingbool = new bool();
     public bool isQuit = new bool();
     public GameObject MenuAudio;
-    private Rect rectTryMe = new Rect(0, Screen.height-Screen.height*0.256f, (Screen.height*0.256f), (Screen.height*0.256f));
+    private Rect rectTryMe;
     
     public GUISkin mySkin;
     public Texture setting;
@@ -45,6 +45,9 @@ public class Menu : MonoBehaviour {
     /// </summary>
     void Start()
     {
+        SW = Screen.width;
+        SH = Screen.height;
+        rectTryMe = new Rect(0, Screen.height-Screen.height*0.256f, (Screen.height*0.256f), (Screen.height*0.256f));
         if (PlayerPrefs.GetString("MusicOn") == "False")
         {
             PlayerPrefs.SetString("MusicOn", "False");

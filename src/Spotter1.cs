@@ -86,12 +86,9 @@ public class Spotter1 : MonoBehaviour {
 	public Texture texPause;
 
 
-	public Spotter1()
-	{
+	void Start () {
 		SW = Screen.width;
 		SH = Screen.height;
-	}
-	void Start () {
 
 		// These flags are static, so they outlive a scene reload. They are reset here so a
 		// restarted level does not start already passed, over, or with sounds triggered.

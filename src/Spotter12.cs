@@ -54,18 +54,12 @@ public class Spotter12 : MonoBehaviour {
 	float btnHealthX;
 	public static bool isGameOver=false;
 
-	/// <summary>
-	/// Screen size is read once when the component is created. Later resolution changes do not
-	/// reach SW and SH, which all bar sizes below are built from.
-	/// </summary>
-	public Spotter12()
-	{
-		SW = Screen.width;
-		SH = Screen.height;
-	}
-
 	// Use this for initialization
 	public void Start () {
+		// Screen size is read once, here. Later resolution changes do not reach SW and SH, which
+		// all bar sizes below are built from.
+		SW = Screen.width;
+		SH = Screen.height;
 		// These statics outlive the scene, so they are reset here or a reloaded level would start
 		// already passed or over.
 		Spotter12.pass = false;

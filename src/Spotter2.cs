@@ -61,11 +61,11 @@ public class Spotter2 : MonoBehaviour
    static public bool wait;
    public bool pass;
    /// <summary>
-   /// Read once when the component is created, so the pause button and dialog keep their layout if
-   /// the screen size changes later.
+   /// Read once in Start, so the pause button and dialog keep their layout if the screen size
+   /// changes later.
    /// </summary>
-   private float SW = Screen.width;
-   private float SH = Screen.height;
+   private float SW;
+   private float SH;
    static public bool isPause;
    public GUISkin guiSkin;
    public Texture Paused;
@@ -78,6 +78,8 @@ public class Spotter2 : MonoBehaviour
    
   
      public void  Start (){
+         SW = Screen.width;
+         SH = Screen.height;
          // These statics are shared by every Spotter2 and by other scripts, so they are reset here
          // or a reloaded scene would start with the last run's values.
          wait = false;

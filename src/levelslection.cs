@@ -22,11 +22,10 @@ public Texture2D LoadTex11;
  public int loadValue=1;
 public float loadTime;
  /// <summary>
- /// Screen size is read once when the component is created, so every rect below is a fraction of
- /// that size.
+ /// Screen size is read once in Start, so every rect below is a fraction of that size.
  /// </summary>
- private float SH = Screen.height;
-private float SW = Screen.width;
+ private float SH;
+private float SW;
 public GUISkin skins;
 public int counter;
 
@@ -52,6 +51,8 @@ public AsyncOperation async;
 
  void Start ()
  {
+SH = Screen.height;
+SW = Screen.width;
 																		
 PlayerPrefs.SetInt("menuscene",0);
 counter=0;
