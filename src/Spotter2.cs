@@ -261,7 +261,8 @@ public class Spotter2 : MonoBehaviour
                     spotlight3.SetActive(true);
                     enemyLl1.enabled = true;
                     enemyLl1_1.enabled = true;
-                    tower.enabled = true;
+                    // The tower guard may be shot before this stop is cleared.
+                    if (tower != null) tower.enabled = true;
                 }
                 // Losing only enemyLl1 returns to the main camera and shows the mission object,
                 // but the spotter stays until enemyLl1_1 is gone too.

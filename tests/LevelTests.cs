@@ -58,6 +58,7 @@ public class LevelTests : Scene
 		Kill(s.enemyL1, s.enemyL1_1);
 		RunUntil(() => s.cam2.activeSelf);
 		Assert.True(Spotter2.track && Spotter2.track1 && s.tower.enabled && s.spotlight3.activeSelf);
+		Kill(s.tower);
 		Assert.False(Spotter2.wait);
 		Run(1.4f);
 		Assert.False(Spotter2.wait);
