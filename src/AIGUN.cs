@@ -51,22 +51,22 @@ public class AIGUN : MonoBehaviour
             if (Physics.Raycast(bulletSpawn.position, forward, out hit, range))
             {
                 // Untagged surfaces get the dirt effect.
-                if (((Collider)hit.collider).tag == "Untagged")
+                if (hit.collider.tag == "Untagged")
                     Instantiate(DirtImpact, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal));
 
-                if (((Collider)hit.collider).tag == "Dirt")
+                if (hit.collider.tag == "Dirt")
                     Instantiate(DirtImpact, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal));
 
-                if (((Collider)hit.collider).tag == "Concrete")
+                if (hit.collider.tag == "Concrete")
                     Instantiate(concreteImpact, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal));
 
                 // PLAYER
-                if (((Collider)hit.collider).tag == "FPC")
+                if (hit.collider.tag == "FPC")
                 {
                     // A hit on FPC uses the concrete effect and sends AdjustHealth(Damage) up the
                     // hierarchy. No error if nothing receives it.
                     Instantiate(concreteImpact, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal));
-                    ((Collider)hit.collider).SendMessageUpwards("AdjustHealth", Damage, SendMessageOptions.DontRequireReceiver);
+                    hit.collider.SendMessageUpwards("AdjustHealth", Damage, SendMessageOptions.DontRequireReceiver);
                 }
 
                 return;

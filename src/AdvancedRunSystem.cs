@@ -31,7 +31,7 @@ public class AdvancedRunSystem : MonoBehaviour
             // REVERSE ANIMATION
             if (Input.GetKeyUp(KeyCode.LeftShift))
             {
-                animation[AnimName].speed = (float)-0.7f;
+                animation[AnimName].speed = -0.7f;
                 // On release the current time is saved, truncated to whole seconds. The clip then
                 // plays backward at 0.7 speed from its end.
                 resetTime = (int)animation[AnimName].time;

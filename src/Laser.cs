@@ -59,7 +59,7 @@ public class Laser : MonoBehaviour
 		if (Physics.Raycast(Gun_Pos.position, rayDir2, out hit))
 		{
 			
-			if (((Collider)hit.collider).tag == "Player")
+			if (hit.collider.tag == "Player")
             {
             }
 			

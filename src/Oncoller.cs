@@ -19,7 +19,7 @@ public class Oncoller : MonoBehaviour
         {
             Debug.Log("hit");
             // This object is removed one second after touching anything tagged EnemyMiddleEast.
-            Destroy(((Component)this).gameObject, 1);
+            Destroy(gameObject, 1);
         }
         
 

@@ -11,7 +11,7 @@ public class ah : MonoBehaviour
 
     public virtual void Start()
     {
-        def = ((Component)this).transform.localPosition;
+        def = transform.localPosition;
     }
 
     public virtual void Update()
@@ -37,7 +37,7 @@ public class ah : MonoBehaviour
         // position when the mouse stops.
         Vector3 finalPosition = new Vector3(def.x + factorX, def.y + factorY, def.z);
 
-        ((Component)this).transform.localPosition = Vector3.Lerp(((Component)this).transform.localPosition, finalPosition, Time.deltaTime * smooth);
+        transform.localPosition = Vector3.Lerp(transform.localPosition, finalPosition, Time.deltaTime * smooth);
 
     }
 
