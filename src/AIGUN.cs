@@ -33,12 +33,10 @@ public class AIGUN : MonoBehaviour
     /// </summary>
     public virtual void Fire()
     {
-        bool tempBool = true;
-
-        if (canFire == tempBool)
+        if (canFire)
         {
 
-            RaycastHit hit = default(RaycastHit);
+            RaycastHit hit;
             Vector3 forward = bulletSpawn.TransformDirection(Vector3.forward);
 
             Debug.DrawRay(bulletSpawn.position, forward);

@@ -12,11 +12,7 @@ public class AdvancedRunSystem : MonoBehaviour
     public virtual void Update()
     {
 
-        bool tempBool;
-
-        tempBool = true;
-
-        if (useBackwards == tempBool)
+        if (useBackwards)
         {
             // AD FORWARDS ANIMATION
             if (Input.GetKeyDown(KeyCode.LeftShift))

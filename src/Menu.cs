@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 [System.Serializable]
 public class Menu : MonoBehaviour {
-    public bool ishelpButtonClick = new bool();
+    public bool ishelpButtonClick;
     public Texture helpText;
     public Texture musicOnText;
     public Texture musicOffText;
@@ -30,8 +30,8 @@ public class Menu : MonoBehaviour {
     public Texture texQuit;
     public AudioClip buttonClick;
     public Texture closebtn;
-    public bool settingbool = new bool();
-    public bool isQuit = new bool();
+    public bool settingbool;
+    public bool isQuit;
     public GameObject MenuAudio;
     private Rect rectTryMe;
     

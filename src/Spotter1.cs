@@ -208,7 +208,7 @@ public class Spotter1 : MonoBehaviour {
 			// different height.
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			Vector3 dir = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + dir * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + dir * Time.deltaTime);
 			rigidbody.isKinematic=true;
 			
 			
@@ -272,7 +272,7 @@ public class Spotter1 : MonoBehaviour {
 			
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			Vector3 dir = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + dir * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + dir * Time.deltaTime);
 			
 			
 			
@@ -337,7 +337,7 @@ public class Spotter1 : MonoBehaviour {
 			
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			Vector3 dir = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + dir * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + dir * Time.deltaTime);
 			
 			
 			
@@ -391,7 +391,7 @@ public class Spotter1 : MonoBehaviour {
 			
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			Vector3 dir = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + dir * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + dir * Time.deltaTime);
 			
 			
 			
@@ -445,7 +445,7 @@ public class Spotter1 : MonoBehaviour {
 			
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			Vector3 dir = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + dir * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + dir * Time.deltaTime);
 			
 			
 			
@@ -501,7 +501,7 @@ public class Spotter1 : MonoBehaviour {
 			
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			Vector3 dir = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + dir * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + dir * Time.deltaTime);
 			
 			
 			
@@ -553,7 +553,7 @@ public class Spotter1 : MonoBehaviour {
 			
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			Vector3 dir = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + dir * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + dir * Time.deltaTime);
 			
 			
 			

@@ -160,7 +160,7 @@ public class Spotter12 : MonoBehaviour {
 				_me.eulerAngles =new Vector3(0, _me.eulerAngles.y,0);
 
 				Vector3 forward = _me.TransformDirection(0, 0, localSpeed );
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 				rigidbody.isKinematic = true;
 			}
 			// Unity's Vector3 == is an approximate match, not an exact one. MoveTowards clamps
@@ -210,7 +210,7 @@ public class Spotter12 : MonoBehaviour {
 				_me.eulerAngles =new Vector3(0, _me.eulerAngles.y,0);
 
 				Vector3 forward = _me.TransformDirection(0, 0,localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 				
 				}
 			if(transform.position == target2.transform.position)
@@ -255,7 +255,7 @@ public class Spotter12 : MonoBehaviour {
 				_me.eulerAngles =new Vector3(0, _me.eulerAngles.y,0);
 
 				Vector3 forward = _me.TransformDirection(0, 0, localSpeed );
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 				
 				}
 			if(transform.position == target3.transform.position)
@@ -298,7 +298,7 @@ public class Spotter12 : MonoBehaviour {
 				_me.eulerAngles =new Vector3(0, _me.eulerAngles.y,0);
 
 				Vector3 forward = _me.TransformDirection(0, 0,localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 				
 				}
 			if(transform.position == target4.transform.position)
@@ -341,7 +341,7 @@ public class Spotter12 : MonoBehaviour {
 				_me.eulerAngles =new Vector3(0, _me.eulerAngles.y,0);
 
 				Vector3 forward = _me.TransformDirection(0, 0, localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 				
 				}
 			if(transform.position == target5.transform.position)
@@ -384,7 +384,7 @@ public class Spotter12 : MonoBehaviour {
 				_me.eulerAngles =new Vector3(0, _me.eulerAngles.y,0);
 
 				Vector3 forward = _me.TransformDirection(0, 0, localSpeed );
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 				
 				}
 			if(transform.position == target6.transform.position)
@@ -427,7 +427,7 @@ public class Spotter12 : MonoBehaviour {
 				_me.eulerAngles =new Vector3(0, _me.eulerAngles.y,0);
 
 				Vector3 forward = _me.TransformDirection(0, 0, localSpeed );
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 				
 				}
 			if(transform.position == target7.transform.position)
@@ -469,7 +469,7 @@ public class Spotter12 : MonoBehaviour {
 				_me.eulerAngles =new Vector3(0, _me.eulerAngles.y,0);
 
 				Vector3 forward = _me.TransformDirection(0, 0, localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 				
 				}
 			if(transform.position == target8.transform.position)

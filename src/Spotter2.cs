@@ -171,7 +171,7 @@ public class Spotter2 : MonoBehaviour
             // lower.
             _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
             var moveDirection = _me.TransformDirection(0f, 0f, localSpeed);
-            rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + moveDirection * Time.deltaTime);
+            rigidbody.MovePosition(rigidbody.position + moveDirection * Time.deltaTime);
             rigidbody.isKinematic = true;
         }
             // Exact Vector3 equality; MoveTowards returns the target itself when within one step,
@@ -226,7 +226,7 @@ public class Spotter2 : MonoBehaviour
                     Quaternion.LookRotation(target2.position - _me.position), Time.deltaTime * 9);
                 _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
                 var moveDirection = _me.TransformDirection(0f, 0f, localSpeed);
-                rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + moveDirection * Time.deltaTime);
+                rigidbody.MovePosition(rigidbody.position + moveDirection * Time.deltaTime);
             }
             if (transform.position == target2.transform.position)
             {
@@ -303,7 +303,7 @@ public class Spotter2 : MonoBehaviour
                 Quaternion.LookRotation(target3.position - _me.position), Time.deltaTime * 9);
                 _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
                 var moveDirection = _me.TransformDirection(0f, 0f, localSpeed);
-                rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + moveDirection * Time.deltaTime);
+                rigidbody.MovePosition(rigidbody.position + moveDirection * Time.deltaTime);
             }
             if (transform.position == target3.transform.position)
             {
@@ -360,7 +360,7 @@ public class Spotter2 : MonoBehaviour
                   Quaternion.LookRotation(target4.position - _me.position), Time.deltaTime * 9);
                 _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
                 var moveDirection = _me.TransformDirection(0f, 0f, localSpeed);
-                rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + moveDirection * Time.deltaTime);
+                rigidbody.MovePosition(rigidbody.position + moveDirection * Time.deltaTime);
             }
             if (transform.position == target4.transform.position)
             {
@@ -389,7 +389,7 @@ public class Spotter2 : MonoBehaviour
                     Quaternion.LookRotation(target5.position - _me.position), Time.deltaTime * 9);
                 _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
                 var moveDirection = _me.TransformDirection(0f, 0f, localSpeed);
-                rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + moveDirection * Time.deltaTime);
+                rigidbody.MovePosition(rigidbody.position + moveDirection * Time.deltaTime);
             }
             if (transform.position == target5.transform.position)
             {

@@ -22,7 +22,7 @@ public class enemydie : MonoBehaviour {
 			PlayerPrefs.SetInt("kills",1);
 			// The death prefab takes this object's position and rotation. The soldier is removed
 			// at once, with no delay as in enemydeath.
-			GameObject carp = Instantiate(deadprefb, transform.position, transform.rotation)as GameObject;
+			Instantiate(deadprefb, transform.position, transform.rotation);
 			
 			Destroy(EnemyDestroy.gameObject); //delete our soldier
 			count=1;

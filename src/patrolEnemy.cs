@@ -179,7 +179,7 @@ if (ActionCamBullet.dead && enemylength2.enemycount == 1 && count == 0)
 		// localSpeed forward, in world space. At 60 fps a localSpeed of 4 adds about 0.067 units
 		// per frame on top of the MoveTowards step.
 		Vector3 velocity = _me.TransformDirection(0, 0, localSpeed);
-		rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + velocity * Time.deltaTime);
+		rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 	
 	// Unity's Vector3 == compares approximately. MoveTowards lands exactly on the target once the
 	// step covers the remaining distance.
@@ -221,7 +221,7 @@ if (ActionCamBullet.dead && enemylength2.enemycount == 1 && count == 0)
          _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target2.position - _me.position), Time.deltaTime * 9);
 		 _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 		Vector3 velocity = _me.TransformDirection(0, 0, localSpeed);
-		rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + velocity * Time.deltaTime);
+		rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 		
 		
 	if(transform.position == target2.transform.position)

@@ -87,7 +87,7 @@ public class snipermove1 : MonoBehaviour {
 			var localPosition1 = _me.TransformDirection(0, 0, localSpeed);
 			// This moves the body forward localSpeed units per second on top of the MoveTowards
 			// step, so the real pace is faster than speed alone.
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition1 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition1 * Time.deltaTime);
 				
 				// Exact Vector3 equality, which Unity treats as a distance under about 1e-5.
 				// Advancing depends on MoveTowards having snapped the position onto the target.
@@ -124,7 +124,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target2.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition * Time.deltaTime);
 				
 				
 				if(transform.position == target2.transform.position)
@@ -152,7 +152,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target3.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition3 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition3 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition3 * Time.deltaTime);
 				
 				
 				if(transform.position == target3.transform.position)
@@ -180,7 +180,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target4.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition4 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition4 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition4 * Time.deltaTime);
 				
 				
 				if(transform.position == target4.transform.position)
@@ -207,7 +207,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target5.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition5 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition5 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition5 * Time.deltaTime);
 				
 				
 				if(transform.position == target5.transform.position)
@@ -234,7 +234,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target6.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition6 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition6 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition6 * Time.deltaTime);
 				
 				
 				if(transform.position == target6.transform.position)
@@ -261,7 +261,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target7.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition7 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition7 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition7 * Time.deltaTime);
 				
 				
 				if(transform.position == target7.transform.position)
@@ -291,7 +291,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target8.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition8 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition8 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition8 * Time.deltaTime);
 				
 				
 				if(transform.position == target8.transform.position)
@@ -318,7 +318,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target9.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition9 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition9 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition9 * Time.deltaTime);
 				
 				
 				if(transform.position == target9.transform.position)
@@ -345,7 +345,7 @@ public class snipermove1 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target10.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition10 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition10 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition10 * Time.deltaTime);
 				
 				
 				// Counter never goes past 10, so this block runs again every frame after arrival.

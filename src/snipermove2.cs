@@ -60,7 +60,7 @@ public class snipermove2 : MonoBehaviour {
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition1 = _me.TransformDirection(0, 0, localSpeed);
 			// This adds localSpeed units per second forward on top of the MoveTowards step.
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition1 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition1 * Time.deltaTime);
 			
 			
 			if(transform.position == target.transform.position)
@@ -90,7 +90,7 @@ public class snipermove2 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target2.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition * Time.deltaTime);
 			
 			
 			if(transform.position == target2.transform.position)
@@ -118,7 +118,7 @@ public class snipermove2 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target3.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition3 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition3 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition3 * Time.deltaTime);
 			
 			
 			if(transform.position == target3.transform.position)
@@ -149,7 +149,7 @@ public class snipermove2 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target4.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 			var localPosition4 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + localPosition4 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + localPosition4 * Time.deltaTime);
 			
 			
 			if(transform.position == target4.transform.position)
