@@ -11,7 +11,6 @@ public class Laser : MonoBehaviour
     public GameObject Player_Fps;
     public int counter = 1;
 
-#pragma warning disable 219
     public RaycastHit hit;
 
     private LineRenderer lineRenderer;

@@ -4,7 +4,6 @@ using UnityEngine;
 public class Loading : MonoBehaviour
 {
 
-#pragma warning disable 219
     public Texture2D LoadTex1;
 	public Texture2D LoadTex2;
 	public Texture2D LoadTex3;

@@ -7,7 +7,6 @@ public class Rotation : MonoBehaviour
     public Transform Gun_Pos;
     public GameObject Player_Pos;
 
-#pragma warning disable 219
     private LineRenderer lineRenderer;
 
     public virtual void Start()
