@@ -41,7 +41,7 @@ public class patrolEnemy : MonoBehaviour {
 	private bool takeCover=true;
 	
 	public Transform raypos;
-	private bool bullet12;
+	private bool bulletArmed;
 	
 	public float attackDist = 5;
 	
@@ -333,10 +333,10 @@ anim.SetBool("Move",false);
 			{
 			
 				
-				// Attack runs every frame while the sniper condition holds. bullet12 lets a
+				// Attack runs every frame while the sniper condition holds. bulletArmed lets a
 				// pending delay call fire only one bullet per time it is armed.
 				Invoke("Spark",0.09f);
-				bullet12=true;
+				bulletArmed=true;
 			
 			Invoke("delay",0.8f);
 			
@@ -390,10 +390,10 @@ anim.SetBool("Move",false);
 	
 	 void delay()
        {
-        	if(bullet12)
+        	if(bulletArmed)
         	{
         		BulletFire();
-        		bullet12=false;
+        		bulletArmed=false;
         	}
         	
         	// This clears any further queued calls to delay.
