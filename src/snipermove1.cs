@@ -84,10 +84,10 @@ public class snipermove1 : MonoBehaviour {
 			// Keep only the yaw, so the guard stays upright even when a target sits higher or
 			// lower.
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition1 = _me.TransformDirection(0, 0, localSpeed);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
 			// This moves the body forward localSpeed units per second on top of the MoveTowards
 			// step, so the real pace is faster than speed alone.
-			rigidbody.MovePosition(rigidbody.position + localPosition1 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				// Exact Vector3 equality, which Unity treats as a distance under about 1e-5.
 				// Advancing depends on MoveTowards having snapped the position onto the target.
@@ -123,8 +123,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);	
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target2.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				if(transform.position == target2.transform.position)
@@ -151,8 +151,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target3.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition3 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition3 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				if(transform.position == target3.transform.position)
@@ -179,8 +179,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target4.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition4 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition4 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				if(transform.position == target4.transform.position)
@@ -206,8 +206,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);					
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target5.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition5 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition5 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				if(transform.position == target5.transform.position)
@@ -233,8 +233,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);	
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target6.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition6 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition6 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				if(transform.position == target6.transform.position)
@@ -260,8 +260,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);	
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target7.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition7 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition7 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				if(transform.position == target7.transform.position)
@@ -290,8 +290,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);	
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target8.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition8 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition8 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				if(transform.position == target8.transform.position)
@@ -317,8 +317,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);	
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target9.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition9 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition9 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				if(transform.position == target9.transform.position)
@@ -344,8 +344,8 @@ public class snipermove1 : MonoBehaviour {
 			anim.SetBool ("Walk", false);	
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target10.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition10 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition10 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				
 				
 				// Counter never goes past 10, so this block runs again every frame after arrival.

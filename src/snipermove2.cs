@@ -58,9 +58,9 @@ public class snipermove2 : MonoBehaviour {
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target.position - _me.position), Time.deltaTime* 9);				
 			// Keep only the yaw so the guard does not tilt toward targets at a different height.
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition1 = _me.TransformDirection(0, 0, localSpeed);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
 			// This adds localSpeed units per second forward on top of the MoveTowards step.
-			rigidbody.MovePosition(rigidbody.position + localPosition1 * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 			
 			
 			if(transform.position == target.transform.position)
@@ -89,8 +89,8 @@ public class snipermove2 : MonoBehaviour {
 
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target2.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 			
 			
 			if(transform.position == target2.transform.position)
@@ -117,8 +117,8 @@ public class snipermove2 : MonoBehaviour {
 			anim.SetBool ("Walk", false);
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target3.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition3 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition3 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 			
 			
 			if(transform.position == target3.transform.position)
@@ -148,8 +148,8 @@ public class snipermove2 : MonoBehaviour {
 			anim.SetBool ("Walk", false);
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target4.position - _me.position), Time.deltaTime* 9);				
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
-			var localPosition4 = _me.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(rigidbody.position + localPosition4 * Time.deltaTime);
+			var velocity = _me.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 			
 			
 			if(transform.position == target4.transform.position)
