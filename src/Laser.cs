@@ -52,7 +52,7 @@ public class Laser : MonoBehaviour
     public virtual void Attack()
     {
         Vector3 rayDir2 = Player_Fps.transform.position - Gun_Pos.position;
-        Vector3 fwd = Gun_Pos.transform.position;
+        Vector3 origin = Gun_Pos.transform.position;
 		
 		// The ray is cast with no maximum distance.
 		if (Physics.Raycast(Gun_Pos.position, rayDir2, out hit))
@@ -66,7 +66,7 @@ public class Laser : MonoBehaviour
 			Vector3 reflectPos = hit.point - transform.position;
 			Vector3 newDir = Vector3.Reflect(reflectPos, hit.normal);
 			
-			Debug.DrawLine(fwd, hit.point, Color.red);
+			Debug.DrawLine(origin, hit.point, Color.red);
 			Debug.DrawRay(hit.point, newDir, Color.green);
 		} 
 				
