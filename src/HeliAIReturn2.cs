@@ -20,7 +20,7 @@ public class  HeliAIReturn2   : MonoBehaviour
 		transform.position += Vector3.ClampMagnitude(dif * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		// Both flags are cleared every frame while this script runs.
 		HeliAI.heliEnemiesJumpOut= false;
-		HeliScriptInvoke.shouldInstanteH_enemy= false;
+		HeliScriptInvoke.shouldInstantiateHeliEnemy= false;
 	
 	}
 }

@@ -8,7 +8,7 @@ public class  HeliScriptInvoke   : MonoBehaviour
 	public HeliAIReturn2 DepartingScript ;
 	public GameObject EnemyActive ;
 	public bool startHeli ;
-	[System.NonSerialized] public static bool shouldInstanteH_enemy;
+	[System.NonSerialized] public static bool shouldInstantiateHeliEnemy;
 	public AudioClip enemyHeliAudio ;
 	
 	public HeliScriptInvoke () {
